@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class BulletPartical : MonoBehaviour {
+
+
+	public GameObject bulletPar;
+	// Use this for initialization
+	void Start () {
+		// The tiny delay spawns the particle on a later frame instead of during Start.
+		Invoke ("SS", 0.001f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+	void SS(){
+		print ("dd");
+		Instantiate(bulletPar,transform.position, Quaternion.identity);
+	}
+}
