@@ -114,11 +114,9 @@ static class Scenes
 			myDeer = Deer ("QuickDeer", "hit_head", bulletCam, typeof(StagWalk), typeof(StagQuickRunAi));
 			walkDeer = Deer ("BabyDeer", "Deer", bulletCam, typeof(StagQuickWalk), typeof(StagQuickRunAi));
 			// Placed in the scene, each on the way to its destinationN.
-			for (int i = 1; i <= 3; i++) {
-				double angle = 2 * Math.PI * (i - 0.5) / 3;
-				Deer ("STAGInfinite" + i, "Deer", bulletCam, typeof(StagIdleAi_Infinite), typeof(StagRunAi_Infinite))
-					.transform.position = new Vector3 (60 * (float)Math.Cos (angle), 0, 60 * (float)Math.Sin (angle));
-			}
+			for (int i = 0; i < 3; i++)
+				Deer ("STAGInfinite" + (i + 1), "Deer", bulletCam, typeof(StagIdleAi_Infinite), typeof(StagRunAi_Infinite))
+					.transform.position = OnCircle (i, 3, 60);
 		}
 		Engine.Prefab (myDeer);
 		Engine.Prefab (walkDeer);
@@ -188,11 +186,17 @@ static class Scenes
 	static void Points (string tag, int count, float radius, string name = null)
 	{
 		for (int i = 0; i < count; i++) {
-			double angle = 2 * Math.PI * (i + 0.5) / count;
 			GameObject point = Obj ((name ?? tag) + (i + 1));
 			point.tag = tag;
-			point.transform.position = new Vector3 (radius * (float)Math.Cos (angle), 0, radius * (float)Math.Sin (angle));
+			point.transform.position = OnCircle (i, count, radius);
 		}
+	}
+
+	// The i-th of count places spread evenly on a circle around the player.
+	static Vector3 OnCircle (int i, int count, float radius)
+	{
+		double angle = 2 * Math.PI * (i + 0.5) / count;
+		return new Vector3 (radius * (float)Math.Cos (angle), 0, radius * (float)Math.Sin (angle));
 	}
 
 	static void Sounds (GameObject handler)

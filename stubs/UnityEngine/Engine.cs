@@ -84,12 +84,10 @@ namespace UnityEngine
 				if (i.target)
 					Call (i.target, i.method);
 			}
-			foreach (GameObject o in objects.Where (o => o.activeInHierarchy).ToList ()) {
-				foreach (NavMeshAgent agent in o.components.OfType<NavMeshAgent> ())
-					agent.Step ();
-				foreach (Rigidbody body in o.components.OfType<Rigidbody> ())
-					body.Step ();
-			}
+			foreach (NavMeshAgent agent in Object.FindObjectsOfType (typeof(NavMeshAgent)))
+				agent.Step ();
+			foreach (Rigidbody body in Object.FindObjectsOfType (typeof(Rigidbody)))
+				body.Step ();
 			foreach (var d in destroys.Where (d => d.Value <= Time.time).ToList ()) {
 				destroys.Remove (d);
 				Remove (d.Key);
@@ -102,8 +100,7 @@ namespace UnityEngine
 		// Enabled behaviours of active objects, started or not yet started.
 		static List<MonoBehaviour> Running (bool started)
 		{
-			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<MonoBehaviour> ()
-				.Where (b => b.enabled && b.started == started).ToList ();
+			return Object.FindObjectsOfType (typeof(MonoBehaviour)).Cast<MonoBehaviour> ().Where (b => b.enabled && b.started == started).ToList ();
 		}
 
 		static void Load (int buildIndex)
