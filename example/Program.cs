@@ -90,8 +90,11 @@ public static class Program
 		foreach (GameObject obj in Engine.Objects.Where (o => o.activeInHierarchy)) {
 			UILabel label = obj.GetComponent<UILabel> ();
 			UISprite sprite = obj.GetComponent<UISprite> ();
+			Gun gun = obj.GetComponent<Gun> ();
+			Camera camera = obj.GetComponent<Camera> ();
 			Console.WriteLine (obj.name + " " + obj.tag + " " + obj.transform.position
-				+ (label != null ? " text=\"" + label.text + "\"" : "") + (sprite != null ? " fill=" + sprite.fillAmount.ToString ("0.###") : ""));
+				+ (label != null ? " text=\"" + label.text + "\"" : "") + (sprite != null ? " fill=" + sprite.fillAmount.ToString ("0.###") : "")
+				+ (gun != null ? " zooming=" + gun.Zooming : "") + (camera != null ? " depth=" + camera.depth + " facing=" + obj.transform.forward : ""));
 		}
 	}
 }
