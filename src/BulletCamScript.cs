@@ -42,6 +42,7 @@ public class BulletCamScript : MonoBehaviour {
 			Invoke("ReversePlayerCameraDepth",0);
 			Instantiate(bloodPartical,target, Quaternion.Euler(0, 0, 0));
 			Destroy(gameObject,1);
+			GetComponent<BulletCamScript>().enabled = false;
 		}
 		
 	}

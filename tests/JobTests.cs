@@ -215,6 +215,10 @@ public class JobTests
 		Assert.Equal (1, Game.Get<Camera> ("FPSCamera").depth);
 		// This scene's bullet camera has wasZooming set.
 		Assert.True (Game.Get<Gun> ("M24_Gun").Zooming);
+		// Past the bullet camera's life, its arrival has happened once.
+		Game.Do ("wait 1.2");
+		Assert.True (Game.Get<Gun> ("M24_Gun").Zooming);
+		Assert.Single (Game.All ("Blood(Clone)"));
 
 		Game.Do ("shoot myDeer(Clone)");
 		Assert.True (Game.Shown ("gunView"));
