@@ -42,8 +42,8 @@ public class CameraSmoothiness : MonoBehaviour
 		if(isPositionChanged == false)
 		{
 			// The drift step is 0.02 per frame along x, so its speed follows the frame rate; each
-			// direction stops at its z bound.
-			if(transform.position.z >= -60.0f)
+			// direction stops at its x bound.
+			if(transform.position.x >= -60.0f)
 			{
 				Vector3 posVector = new Vector3(-0.02f, 0, 0);
 				transform.position = transform.position + posVector;
@@ -51,7 +51,7 @@ public class CameraSmoothiness : MonoBehaviour
 		}//....if .....
 		else if(isPositionChanged == true)
 		{
-			if(transform.position.z <= 210.0f)
+			if(transform.position.x <= 210.0f)
 			{
 				Vector3 posVector = new Vector3(0.02f, 0, 0);
 				transform.position = transform.position + posVector;
@@ -67,6 +67,7 @@ public class CameraSmoothiness : MonoBehaviour
 		if (Input.GetMouseButtonDown(1))
 		{
 			mouseOrigin = Input.mousePosition;
+			isPanning = true;
 		}
 		
 		if (Input.GetMouseButtonDown(2))

@@ -30,6 +30,7 @@ public class Snow_walk : MonoBehaviour {
 				agent.destination=allPos[currentPos].transform.position;
 			}else
 			{
+			  currentPos=rno;
 			  transform.rotation=Quaternion.Slerp (transform.rotation,Quaternion.LookRotation(allPos[currentPos].transform.position-transform.position),Time.deltaTime*2);
 			  agent.destination=allPos[currentPos].transform.position;
 			}

@@ -58,6 +58,7 @@ public class StagRunAi : MonoBehaviour {
 
 	            } else {
 
+	                currentPos = randomValue;
 	                transform.rotation = Quaternion.Slerp (transform.rotation,
 	                    Quaternion.LookRotation (allPos [currentPos].transform.position - transform.position),
 	                    Time.deltaTime * 2f);

@@ -47,6 +47,7 @@ public class StagWalk : MonoBehaviour {
 	                agent.destination = allPos [currentPos].transform.position;
 
 	            } else {
+	                currentPos = randomValue;
 	                transform.rotation = Quaternion.Slerp (transform.rotation,
 	                    Quaternion.LookRotation (allPos [currentPos].transform.position - transform.position),
 	                    Time.deltaTime * 2f);

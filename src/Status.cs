@@ -20,6 +20,7 @@ public class Status : MonoBehaviour
         gunView = animaleHObj.GetComponent<LevelHandler>().gunView;
         playerr = animaleHObj.GetComponent<LevelHandler>().Player;
         m24Gun = animaleHObj.GetComponent<LevelHandler>().m24_gun;
+        ragdollReplace = GetComponent<AS_RagdollReplace>();
 
     }
 
@@ -102,11 +103,11 @@ public class Status : MonoBehaviour
             transform.root.GetComponent<Snow_walk>().CancelInvoke("ScriptDisabler");
         }
 
-        // The count already includes this kill. With a target of 5, the check passes once 4 deer
-        // are killed.
+        // The count already includes this kill. With a target of 5, the check passes when the 5th
+        // deer is killed.
         int remainingDeer = scoreObj.NoOfDeerNeedToKill - scoreObj.totalNoOfDeersKilled;
 
-        if (remainingDeer <= 1)
+        if (remainingDeer <= 0)
         {
 
             HidingGunMethod();

@@ -280,6 +280,16 @@ public class JobTests
 		Vector3 before = eye.position;
 		Game.Do ("drag 2 640 360 640 720 1");
 		Assert.True (Vector3.Dot (eye.position - before, eye.forward) > 10);
+		before = eye.position;
+		Game.Do ("drag 1 640 360 1280 360 1");
+		Assert.True (Vector3.Dot (eye.position - before, eye.rotation * new Vector3 (1, 0, 0)) > 10);
+		// On each arrival, the next frame sends the deer on to another point.
+		for (int arrivals = 0; arrivals < 3; Game.Do ("wait 0.02"))
+			if (deer.remainingDistance <= 2) {
+				Game.Do ("wait 0.02");
+				Assert.True (deer.remainingDistance > 2);
+				arrivals++;
+			}
 	}
 
 	[Fact]
@@ -291,10 +301,10 @@ public class JobTests
 		Assert.True (gun.Zooming);
 		Game.Do ("zoom");
 		Assert.False (gun.Zooming);
-		// The kill that leaves one deer to go, then the last kill.
+		// The kill that leaves one deer to go keeps the zoom; the last kill turns it off.
 		Game.Do ("zoom", "shoot myDeer(Clone)", "shoot myDeer(Clone)");
-		Assert.False (gun.Zooming);
-		Game.Do ("zoom", "shoot WalkDeer(Clone)", "shoot WalkDeer(Clone)");
+		Assert.True (gun.Zooming);
+		Game.Do ("shoot WalkDeer(Clone)", "shoot WalkDeer(Clone)");
 		Assert.False (gun.Zooming);
 		Game.Do ("zoom", "wait 3.5");
 		Assert.True (Game.Shown ("MissionCompletePanel"));
