@@ -7,7 +7,7 @@ public class BulletPartical : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// The tiny delay spawns the particle on a later frame instead of during Start.
-		Invoke ("SS", 0.001f);
+		Invoke ("CreateParticle", 0.001f);
 	}
 	
 	// Update is called once per frame
@@ -15,7 +15,7 @@ public class BulletPartical : MonoBehaviour {
 		
 	}
 
-	void SS(){
+	void CreateParticle(){
 		print ("dd");
 		Instantiate(bulletPar,transform.position, Quaternion.identity);
 	}

@@ -5,17 +5,17 @@ public class Hit_Body : AS_BulletHiter
 
     public GameObject bullettt;
     public GameObject myCam;
-    private GameObject objFinderr;
+    private GameObject objFinder;
     private GameObject gunView;
     private GameObject HudPanel;
     private Score scoreObj;
 
     void Start()
     {
-        objFinderr = GameObject.Find("LevelHandler");
-        gunView = objFinderr.GetComponent<LevelHandler>().gunView;
-        HudPanel = objFinderr.GetComponent<LevelHandler>().HudPanel;
-        scoreObj = objFinderr.GetComponent<Score>();
+        objFinder = GameObject.Find("LevelHandler");
+        gunView = objFinder.GetComponent<LevelHandler>().gunView;
+        HudPanel = objFinder.GetComponent<LevelHandler>().HudPanel;
+        scoreObj = objFinder.GetComponent<Score>();
     }
     
     public override void OnHit(RaycastHit hit, AS_Bullet bullet)

@@ -8,7 +8,7 @@ public class MenuButtonClicks : MonoBehaviour {
 
 	GoogleAnalyticsV3 googleAnalytics;
 	GameObject menuFinder;
-	GameObject MainMenuPanel,exitDialogPanel,LevelchaptersPanel,chapterTitlePanel,missionObjectivePanel,playMorePanell,SoundOnButton,SoundOffButton;
+	GameObject MainMenuPanel,exitDialogPanel,LevelchaptersPanel,chapterTitlePanel,missionObjectivePanel,playMorePanel,SoundOnButton,SoundOffButton;
 	GameObject level2LockSp,level3LockSp,level4LockSp,level5LockSp,level6LockSp,level7LockSp,level8LockSp,level9LockSp,level10LockSp;
 	GameObject mission1Label,mission2Label,mission3Label,mission4Label,mission5Label,mission6Label,mission7Label,mission8Label,mission9Label,mission10Label;
 	GameObject loadingSp;
@@ -39,7 +39,7 @@ public class MenuButtonClicks : MonoBehaviour {
 	LevelchaptersPanel=menuFinder.GetComponent<MenuHandler>().LevelchaptersPanel;
 	chapterTitlePanel=menuFinder.GetComponent<MenuHandler>().chapterTitlePanel;
 	missionObjectivePanel=menuFinder.GetComponent<MenuHandler>().MissionObjectivePanel;
-    playMorePanell=menuFinder.GetComponent<MenuHandler>().playMorePanel;
+    playMorePanel=menuFinder.GetComponent<MenuHandler>().playMorePanel;
 	//arrow buttons
 		btnRightArrow = menuFinder.GetComponent<MenuHandler>().btnRightArrow;
 		btnLeftArrow =menuFinder.GetComponent<MenuHandler>().btnLeftArrow;
@@ -96,14 +96,14 @@ public class MenuButtonClicks : MonoBehaviour {
 		}
 		else if(this.name=="btnCross")
 		{
-            DisableAllMissionStatments();
+            DisableAllMissionStatements();
 			missionObjectivePanel.SetActive(false);
 			VisibleAllOthers();
 		}
 		else if(this.name=="btnCrossPlayMore")
 		{
 			MainMenuPanel.SetActive(true);
-			playMorePanell.SetActive(false);
+			playMorePanel.SetActive(false);
 		}
 		else if(this.name=="btnExit")
 		{
@@ -112,7 +112,7 @@ public class MenuButtonClicks : MonoBehaviour {
 			GameObject menuFinder=GameObject.Find("MenuHandler");
 			menuFinder.SendMessage("calling_admob");
 			MainMenuPanel.SetActive(false);
-			playMorePanell.SetActive(true);
+			playMorePanel.SetActive(true);
 		}
 		else if(this.name=="btnSoundOn")
 		{
@@ -449,7 +449,7 @@ public class MenuButtonClicks : MonoBehaviour {
 	/// <summary>
 	/// Called when the objective panel closes, so no label from an earlier choice stays visible.
 	/// </summary>
-	void DisableAllMissionStatments()
+	void DisableAllMissionStatements()
 	{
 		mission1Label.SetActive(false);
 		mission2Label.SetActive(false);

@@ -32,7 +32,7 @@ public class MenuHandler : MonoBehaviour {
 	void Awake()
 	{
 	 // Runs in Awake so the lock sprites are settled before any button handles a click.
-	 LockerUnclockerChecker();
+	 LockerUnlockerChecker();
 	}
 	
 	void Start () {
@@ -60,7 +60,7 @@ public class MenuHandler : MonoBehaviour {
 	
 
 	}
-	void LockerUnclockerChecker()
+	void LockerUnlockerChecker()
 	{
 	 //get locked images key from prefs.
 	 //and checking conditon based on that

@@ -15,11 +15,11 @@ public class Score : MonoBehaviour
 	
 	GameObject objFinder;
 	GameObject playerObj;
-	GameObject HudPanell;
+	GameObject HudPanel;
 	GameObject MissionCompletePanel;
-	GameObject FailedPanelll;
+	GameObject FailedPanel;
 	GameObject gunView;
-	GameObject m24Gunn;
+	GameObject m24Gun;
 	
 	HeyzapAdding heyzObj;
 	
@@ -38,12 +38,12 @@ public class Score : MonoBehaviour
 		objFinder = GameObject.Find("LevelHandler");
 		heyzObj = objFinder.GetComponent<HeyzapAdding>();
 		
-		HudPanell = objFinder.GetComponent<LevelHandler>().HudPanel;
+		HudPanel = objFinder.GetComponent<LevelHandler>().HudPanel;
 		playerObj = objFinder.GetComponent<LevelHandler>().Player;
 		MissionCompletePanel = objFinder.GetComponent<LevelHandler>().MissionCompletePanel;
-		FailedPanelll = objFinder.GetComponent<LevelHandler>().FailedPanel;
+		FailedPanel = objFinder.GetComponent<LevelHandler>().FailedPanel;
 		gunView = objFinder.GetComponent<LevelHandler>().gunView;
-		m24Gunn = objFinder.GetComponent<LevelHandler>().m24_gun;
+		m24Gun = objFinder.GetComponent<LevelHandler>().m24_gun;
 		
 	}//....Start().........
 	
@@ -98,8 +98,8 @@ public class Score : MonoBehaviour
 	{
 		GameObject.Find("Player").GetComponent<FPSInputController>().enabled = false;
 		
-		m24Gunn.GetComponent<Gun>().Zooming = false;
-		m24Gunn.SetActive(false);
+		m24Gun.GetComponent<Gun>().Zooming = false;
+		m24Gun.SetActive(false);
 	}//....HidingGun()....
 	
 	
@@ -110,7 +110,7 @@ public class Score : MonoBehaviour
 		
 		MissionCompletePanel.SetActive(true);
 		
-		HudPanell.SetActive(false);
+		HudPanel.SetActive(false);
 	}//....GameComplete()....Ends.....
 	
 	void GameOverMethod ()
@@ -118,9 +118,9 @@ public class Score : MonoBehaviour
 		MultiAds.ShowAds();
 		HidingGunMethod();
 		
-		FailedPanelll.SetActive(true);
+		FailedPanel.SetActive(true);
 		
-		HudPanell.SetActive(false);
+		HudPanel.SetActive(false);
 		
 		
 	}//....Game over....Ends.....

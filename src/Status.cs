@@ -5,26 +5,26 @@ public class Status : MonoBehaviour
     public int hp = 100;
     public GameObject[] deadbody;
     public AudioClip[] hitsound;
-    private GameObject animaleHObj;
-    private GameObject playerr;
+    private GameObject objFinder;
+    private GameObject player;
     private GameObject gunView;
     private GameObject m24Gun;
     private Score scoreObj;
-    private Vector3 velositydamage;
+    private Vector3 velocityDamage;
     private AS_RagdollReplace ragdollReplace;
     void Start()
     {
 
-        animaleHObj = GameObject.Find("LevelHandler");
-        scoreObj = animaleHObj.GetComponent<Score>();
-        gunView = animaleHObj.GetComponent<LevelHandler>().gunView;
-        playerr = animaleHObj.GetComponent<LevelHandler>().Player;
-        m24Gun = animaleHObj.GetComponent<LevelHandler>().m24_gun;
+        objFinder = GameObject.Find("LevelHandler");
+        scoreObj = objFinder.GetComponent<Score>();
+        gunView = objFinder.GetComponent<LevelHandler>().gunView;
+        player = objFinder.GetComponent<LevelHandler>().Player;
+        m24Gun = objFinder.GetComponent<LevelHandler>().m24_gun;
         ragdollReplace = GetComponent<AS_RagdollReplace>();
 
     }
 
-    public void ApplyDamage(int damage, Vector3 velosity)
+    public void ApplyDamage(int damage, Vector3 velocity)
     {
 
         // Once hp has reached zero, further hits are ignored, so Dead runs and the kill is counted
@@ -32,7 +32,7 @@ public class Status : MonoBehaviour
         if (hp <= 0) return;
 
         hp -= damage;
-        velositydamage = velosity;
+        velocityDamage = velocity;
 
 
 
@@ -45,7 +45,7 @@ public class Status : MonoBehaviour
 
     }
 
-    public void ApplyDamage(int damage, Vector3 velosity, int deadIndex)
+    public void ApplyDamage(int damage, Vector3 velocity, int deadIndex)
     {
 
         if (hp <= 0) return;
@@ -57,7 +57,7 @@ public class Status : MonoBehaviour
             transform.root.gameObject.animation.Play("getHit");
         }
 
-        velositydamage = velosity;
+        velocityDamage = velocity;
 
 
         if (hp <= 0)
@@ -145,7 +145,7 @@ public class Status : MonoBehaviour
 
         if (ragdollReplace != null && ragdollReplace.rigidbody != null)
         {
-            ragdollReplace.rigidbody.AddForce(velositydamage, ForceMode.Impulse);
+            ragdollReplace.rigidbody.AddForce(velocityDamage, ForceMode.Impulse);
         }
          
 
