@@ -40,7 +40,7 @@ public class BulletCamScript : MonoBehaviour {
 			}
 	
 			Invoke("ReversePlayerCameraDepth",0);
-			Instantiate(bloodPartical,target, Quaternion.Euler(0, 0, 0));
+			Instantiate(bloodPartical,target, Quaternion.identity);
 			Destroy(gameObject,1);
 			GetComponent<BulletCamScript>().enabled = false;
 		}

@@ -109,7 +109,6 @@ public class MenuButtonClicks : MonoBehaviour {
 		{
 			// The message reaches components on the MenuHandler object that have a method of this
 			// name.
-			GameObject menuFinder=GameObject.Find("MenuHandler");
 			menuFinder.SendMessage("calling_admob");
 			MainMenuPanel.SetActive(false);
 			playMorePanel.SetActive(true);

@@ -48,8 +48,7 @@ public class MultiAds : MonoBehaviour {
 			{
 				googleAnalytics.LogEvent ("MyScene", "Shown", "AdMob_Interstital", 1);
 				// "LevelHandler" must exist and handle "calling_admob".
-				GameObject Empty_GameObject = GameObject.Find("LevelHandler");
-				Empty_GameObject.SendMessage("calling_admob");
+				GameObject.Find("LevelHandler").SendMessage("calling_admob");
 				
 				// Chartboost had no interstitial here, so cache one for a later call.
 				Chartboost.cacheInterstitial(CBLocation.GameScreen);
